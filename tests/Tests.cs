@@ -1,0 +1,25 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+public class Tests
+{
+    // Starts a built program in the folder dir, as a user would, and returns what it printed.
+    static string Run(string dir, string file, string args)
+    {
+        var p = Process.Start(new ProcessStartInfo(file, args) { WorkingDirectory = dir, RedirectStandardOutput = true });
+        string output = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return output;
+    }
+
+    [Fact]
+    public void PowershellScriptHiderRunsItsScript()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(dir, "D:\\Drive\\טוויקים למחשב\\סקריפטוש\\Powershell\\abbyy shortcuts.ps1"), "Set-Content ran (2+3)");
+        Run(dir, "dotnet", AppContext.BaseDirectory + "PowershellScriptHider.dll");
+        Assert.Equal("5", File.ReadAllText(Path.Combine(dir, "ran")).Trim());
+    }
+}
