@@ -22,4 +22,22 @@ public class Tests
         Run(dir, "dotnet", AppContext.BaseDirectory + "PowershellScriptHider.dll");
         Assert.Equal("5", File.ReadAllText(Path.Combine(dir, "ran")).Trim());
     }
+
+    [Fact]
+    public void UpgradeAllUpgradesOnlyOutdatedPackages()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(dir + "/lib");
+        Directory.CreateDirectory(dir + "/source");
+        File.WriteAllText(dir + "/lib/old", "1.0");
+        File.WriteAllText(dir + "/source/old", "2.0");
+        File.WriteAllText(dir + "/lib/new", "3.0");
+        File.WriteAllText(dir + "/source/new", "3.0");
+        Environment.SetEnvironmentVariable("ChocolateyInstall", dir);
+        Environment.SetEnvironmentVariable("PATH", AppContext.BaseDirectory + "../../../../stubs:" + Environment.GetEnvironmentVariable("PATH"));
+        string output = Run(dir, "dotnet", AppContext.BaseDirectory + "UpgradeAll.dll");
+        Assert.Equal("2.0", File.ReadAllText(dir + "/lib/old"));
+        Assert.Equal("3.0", File.ReadAllText(dir + "/lib/new"));
+        Assert.DoesNotContain("not installed", output);
+    }
 }

@@ -12,13 +12,16 @@ namespace Upgrade_All {
             // UseShellExecute to be false, as set above.
             p.StartInfo.RedirectStandardOutput = true;
             p.Start();
-            // Splitting on "\n" alone leaves a trailing "\r" on each line when output uses Windows
-            // line endings.
-            return p.StandardOutput.ReadToEnd().Split("\n");
+            return p.StandardOutput.ReadToEnd().Split("\r\n");
         }
 
         static void Main(string[] args) {
-            ChocoAppList();
+            foreach (string line in ChocoAppList()) {
+                if (line == "" || line.StartsWith("Chocolatey v") || line.EndsWith(" packages installed.")) {
+                    continue;
+                }
+                Process.Start("choco.exe", "upgrade " + line.Split(" ")[0] + " -y").WaitForExit();
+            }
         }
     }
 }
