@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 public class Tests
@@ -39,5 +40,15 @@ public class Tests
         Assert.Equal("2.0", File.ReadAllText(dir + "/lib/old"));
         Assert.Equal("3.0", File.ReadAllText(dir + "/lib/new"));
         Assert.DoesNotContain("not installed", output);
+    }
+
+    [Fact]
+    public void RunasStartsOnlyEnabledPrograms()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(dir + "/programs.json", "{'on':{'path':'touch','args':'on','is_enabled':true},'off':{'path':'touch','args':'off','is_enabled':false},'bare':{'path':'touch','args':'bare'}}");
+        string output = Run(dir, "dotnet", AppContext.BaseDirectory + "Runas.dll on off bare none");
+        Assert.Equal(new[] { "on", "programs.json" }, Directory.GetFiles(dir).Select(Path.GetFileName).Order());
+        Assert.Equal("off: unknown or not enabled\nbare: unknown or not enabled\nnone: unknown or not enabled\n", output);
     }
 }

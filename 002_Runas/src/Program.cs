@@ -8,6 +8,18 @@ namespace Runas
     {
         public static dynamic jprograms;
 
+        static void Main(string[] args)
+        {
+            jprograms = JObject.Parse(System.IO.File.ReadAllText("programs.json"));
+            foreach (String program in args)
+            {
+                if (!DoRun(program))
+                {
+                    Console.WriteLine(program + ": unknown or not enabled");
+                }
+            }
+        }
+
         public static bool DoRun(String program)
         {
             dynamic prog = jprograms[program];
