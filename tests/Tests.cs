@@ -1,54 +1,63 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 public class Tests
 {
-    // Starts a built program in the folder dir, as a user would, and returns what it printed.
-    static string Run(string dir, string file, string args)
+    string dir = Directory.CreateTempSubdirectory().FullName + "/";
+
+    void Write(string file, string text)
     {
-        var p = Process.Start(new ProcessStartInfo(file, args) { WorkingDirectory = dir, RedirectStandardOutput = true });
-        string output = p.StandardOutput.ReadToEnd();
-        p.WaitForExit();
-        return output;
+        Directory.CreateDirectory(Path.GetDirectoryName(dir + file));
+        File.WriteAllText(dir + file, text);
     }
 
-    [Fact]
-    public void PowershellScriptHiderRunsItsScript()
+    string Read(string file) => File.ReadAllText(dir + file);
+
+    string Run(string host, string args)
     {
-        string dir = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllText(Path.Combine(dir, "D:\\Drive\\טוויקים למחשב\\סקריפטוש\\Powershell\\abbyy shortcuts.ps1"), "Set-Content ran (2+3)");
-        Run(dir, "dotnet", AppContext.BaseDirectory + "PowershellScriptHider.dll");
-        Assert.Equal("5", File.ReadAllText(Path.Combine(dir, "ran")).Trim());
+        return Process.Start(new ProcessStartInfo(host, AppContext.BaseDirectory + args) { WorkingDirectory = dir, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
     }
 
     [Fact]
     public void UpgradeAllUpgradesOnlyOutdatedPackages()
     {
-        string dir = Directory.CreateTempSubdirectory().FullName;
-        Directory.CreateDirectory(dir + "/lib");
-        Directory.CreateDirectory(dir + "/source");
-        File.WriteAllText(dir + "/lib/old", "1.0");
-        File.WriteAllText(dir + "/source/old", "2.0");
-        File.WriteAllText(dir + "/lib/new", "3.0");
-        File.WriteAllText(dir + "/source/new", "3.0");
+        Write("lib/old", "1");
+        Write("source/old", "2");
+        Write("lib/new", "3");
+        Write("source/new", "3");
         Environment.SetEnvironmentVariable("ChocolateyInstall", dir);
         Environment.SetEnvironmentVariable("PATH", AppContext.BaseDirectory + "../../../../stubs:" + Environment.GetEnvironmentVariable("PATH"));
-        string output = Run(dir, "dotnet", AppContext.BaseDirectory + "UpgradeAll.dll");
-        Assert.Equal("2.0", File.ReadAllText(dir + "/lib/old"));
-        Assert.Equal("3.0", File.ReadAllText(dir + "/lib/new"));
-        Assert.DoesNotContain("not installed", output);
+        Assert.DoesNotContain("not installed", Run("dotnet", "UpgradeAll.dll"));
+        Assert.Equal("23", Read("lib/old") + Read("lib/new"));
     }
 
     [Fact]
     public void RunasStartsOnlyEnabledPrograms()
     {
-        string dir = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllText(dir + "/programs.json", "{'on':{'path':'touch','args':'on','is_enabled':true},'off':{'path':'touch','args':'off','is_enabled':false},'bare':{'path':'touch','args':'bare'}}");
-        string output = Run(dir, "dotnet", AppContext.BaseDirectory + "Runas.dll on off bare none");
-        Assert.Equal(new[] { "on", "programs.json" }, Directory.GetFiles(dir).Select(Path.GetFileName).Order());
-        Assert.Equal("off: unknown or not enabled\nbare: unknown or not enabled\nnone: unknown or not enabled\n", output);
+        Write("programs.json", "{'on':{'path':'touch','args':'on','is_enabled':true},'off':{'path':'x','is_enabled':false},'bare':{'path':'x'}}");
+        Assert.Equal("off: unknown or not enabled\nbare: unknown or not enabled\nnone: unknown or not enabled\n", Run("dotnet", "Runas.dll on off bare none"));
+        Assert.True(File.Exists(dir + "on"));
+    }
+
+    [Fact]
+    public void NeutralFolderCopiesTheTaskFiles()
+    {
+        Write("settings.json", @"{'pathDownload':'download\\','pathTasks':'tasks\\','tasks':{'a':'a.xml','b':'b.BAT'}}");
+        Write("download/t/a.xml", "new");
+        Write("download/t/b.BAT", "bat");
+        Write("tasks/a.xml", "old");
+        Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+        Assert.Equal("tasks\\t\\a.xml\ntasks\\t\\b.BAT (batch file)\n", Run("mono", "NeutralFolder.exe t"));
+        Assert.Equal("newbat", Read("tasks/a.xml") + Read("tasks/b.BAT"));
+    }
+
+    [Fact]
+    public void PowershellScriptHiderRunsItsScript()
+    {
+        Write("D:\\Drive\\טוויקים למחשב\\סקריפטוש\\Powershell\\abbyy shortcuts.ps1", "Set-Content ran (2+3)");
+        Run("dotnet", "PowershellScriptHider.dll");
+        Assert.Equal("5\n", Read("ran"));
     }
 }

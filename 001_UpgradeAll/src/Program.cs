@@ -17,10 +17,9 @@ namespace Upgrade_All {
 
         static void Main(string[] args) {
             foreach (string line in ChocoAppList()) {
-                if (line == "" || line.StartsWith("Chocolatey v") || line.EndsWith(" packages installed.")) {
-                    continue;
+                if (line != "" && !line.StartsWith("Chocolatey v") && !line.EndsWith(" packages installed.")) {
+                    Process.Start("choco.exe", "upgrade " + line.Split(" ")[0] + " -y").WaitForExit();
                 }
-                Process.Start("choco.exe", "upgrade " + line.Split(" ")[0] + " -y").WaitForExit();
             }
         }
     }

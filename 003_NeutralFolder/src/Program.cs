@@ -1,11 +1,26 @@
 using System;
 using System.IO;
+using System.Web.Script.Serialization;
 
 namespace Neutral_Folder
 {
     partial class Program
     {
         public static dynamic json;
+
+        static void Main(string[] args)
+        {
+            json = new JavaScriptSerializer().Deserialize<dynamic>(File.ReadAllText("settings.json"));
+            foreach(string name in args)
+            {
+                GetScheduledTask(name);
+            }
+        }
+
+        public static string IsThisBatch(string file)
+        {
+            return file.ToLower().EndsWith(".bat") ? " (batch file)" : "";
+        }
 
         public static void GetScheduledTask(string name)
         {
