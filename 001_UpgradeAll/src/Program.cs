@@ -4,7 +4,7 @@ using System.Diagnostics;
 namespace Upgrade_All {
     class Program {
         public static string[] ChocoAppList(){
-            System.Diagnostics.Process p = new System.Diagnostics.Process();
+            using System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo = new ProcessStartInfo("choco.exe");
             p.StartInfo.Arguments = "list -l";
             p.StartInfo.UseShellExecute = false;
@@ -18,7 +18,8 @@ namespace Upgrade_All {
         static void Main(string[] args) {
             foreach (string line in ChocoAppList()) {
                 if (line != "" && !line.StartsWith("Chocolatey v") && !line.EndsWith(" packages installed.")) {
-                    Process.Start("choco.exe", "upgrade " + line.Split(" ")[0] + " -y").WaitForExit();
+                    using Process u = Process.Start("choco.exe", "upgrade " + line.Split(" ")[0] + " -y");
+                    u.WaitForExit();
                 }
             }
         }

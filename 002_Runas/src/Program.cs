@@ -57,7 +57,7 @@ namespace Runas
                 info.Arguments = prog.args;
             }
 
-            var p = System.Diagnostics.Process.Start(info);
+            using var p = System.Diagnostics.Process.Start(info);
             // Blocks the caller until the started process exits.
             p.WaitForExit();
         }
