@@ -4,7 +4,7 @@ using System.Diagnostics;
 namespace Upgrade_All {
     class Program {
         public static string[] ChocoAppList(){
-            using System.Diagnostics.Process p = new System.Diagnostics.Process();
+            using Process p = new Process();
             p.StartInfo = new ProcessStartInfo("choco.exe");
             p.StartInfo.Arguments = "list -l";
             p.StartInfo.UseShellExecute = false;

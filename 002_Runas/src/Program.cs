@@ -43,7 +43,7 @@ namespace Runas
 
         public static void RunProcess(String programName)
         {
-            dynamic prog = Program.jprograms[programName];
+            dynamic prog = jprograms[programName];
 
             var info = new ProcessStartInfo();
             info.CreateNoWindow = true;
@@ -57,7 +57,7 @@ namespace Runas
                 info.Arguments = prog.args;
             }
 
-            using var p = System.Diagnostics.Process.Start(info);
+            using var p = Process.Start(info);
             // Blocks the caller until the started process exits.
             p.WaitForExit();
         }
