@@ -1,3 +1,4 @@
+using System.Management.Automation;
 using System.Text;
 
 namespace PowershellScriptHider
@@ -6,8 +7,7 @@ namespace PowershellScriptHider
     {
         static void Main(string[] args)
         {
-            System.Management.Automation.PowerShell ps;
-            ps = System.Management.Automation.PowerShell.Create();
+            PowerShell ps = PowerShell.Create();
             string scriptText = System.IO.File.ReadAllText("D:\\Drive\\טוויקים למחשב\\סקריפטוש\\Powershell\\abbyy shortcuts.ps1", Encoding.UTF8);
             ps.AddScript(scriptText);
             ps.Invoke();
